@@ -55,7 +55,6 @@ public class PersonajeMovimiento : MonoBehaviour
 
     public void Update()
     {
-        timerPasos += Time.deltaTime;
     }
 
     //mueve controlandolo con las flechas, solo valido avance
