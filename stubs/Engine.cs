@@ -13,6 +13,7 @@ namespace UnityEngine
 
         public static void Destroy(GameObject obj, float t = 0f) => obj.destroyAt = Math.Min(obj.destroyAt, Engine.time + t);
 
+        /// <summary>A clone of the prefab, its components with their field values, enters the scene.</summary>
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             var clone = new GameObject(original.name + "(Clone)", false) { tag = original.tag };
