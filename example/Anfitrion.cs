@@ -165,12 +165,13 @@ public static class Anfitrion
         if (SceneManager.loadedIndex != 2) return $"build index {SceneManager.loadedIndex} loaded: empty scene";
         var animator = personaje.GetComponent<Animator>();
         var ui = canvas.GetComponent<PersonajeUI>();
+        var bala = Engine.objects.LastOrDefault(o => o.name == "Bala(Clone)");
         string Bools(params string[] nombres) => string.Join(" ", nombres.Select(n => n + "=" + animator.GetBool(n)));
         return $"\"{textoCristales.text}\" \"{textoBalas.text}\" health slider {ui.personajeSlider.value} red alpha {ui.pantallaRoja.color.a:0.00}\n" +
             $"Personaje at {personaje.transform.position} facing {personaje.transform.forward} {Bools("Bool_Idle_Run", "Bool_Apuntar", "Bool_Disparar")} Die={animator.triggers.Contains("Die")}" +
             $" footsteps {personaje.GetComponent<AudioSource>().timesPlayed} gun light {(puntaPistola.GetComponent<Light>().enabled ? "on" : "off")}\n" +
-            $"alive: {Vivos("Cristal(Clone)")} crystals, {Vivos("Municion(Clone)")} ammo, {Vivos("Vida(Clone)")} health, {Vivos("Bala(Clone)")} bullets" +
-            $"{(Vivos("Bala(Clone)") > 0 ? ", the newest at " + Engine.objects.Last(o => o.name == "Bala(Clone)").transform.position : "")}" +
+            $"alive: {Vivos(tocables["crystal"])} crystals, {Vivos(tocables["ammo"])} ammo, {Vivos(tocables["health"])} health, {Vivos("Bala(Clone)")} bullets" +
+            $"{(bala == null ? "" : ", the newest at " + bala.transform.position)}" +
             $"; orange portal particles {portalAnaranjado.GetComponent<ParticleSystem>().emitted}; build index 2";
     }
 }
