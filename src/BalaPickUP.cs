@@ -23,6 +23,7 @@ public class BalaPickUP : MonoBehaviour
             PersonajeBalas.cantidadBalas++;
             sonidoCristal.Play();
             luz.enabled = false;
+            GetComponent<Collider>().enabled = false;
             // The 0.7 s delay lets the pickup sound finish; the light goes off at once as
             // feedback.
             Destroy(gameObject, 0.7f);

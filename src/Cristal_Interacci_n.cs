@@ -26,6 +26,7 @@ public class Cristal_Interacción : MonoBehaviour
             ConteoCristales.cantidadCristalesAzul = ConteoCristales.cantidadCristalesAzul + Random.Range(1f, 10f);
             sonidoCristal.Play();
             luz.enabled = false;
+            GetComponent<Collider>().enabled = false;
             // Delayed so the pickup sound can finish playing; the light is switched off right away
             // as feedback.
             Destroy(gameObject, 0.7f);

@@ -39,6 +39,7 @@ public class VidaPickUp : MonoBehaviour
             }
             sonidoCristal.Play();
             luz.enabled = false;
+            GetComponent<Collider>().enabled = false;
             // Delayed so the pickup sound plays out before removal.
             Destroy(gameObject, 0.7f); 
         }

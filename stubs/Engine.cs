@@ -139,11 +139,13 @@ namespace UnityEngine
 
         /// <summary>
         /// What the physics engine reports when a collider enters an object's trigger: it comes in
-        /// a physics step, so the scripts that are due have had their Start.
+        /// a physics step, so the scripts that are due have had their Start. A trigger whose colliders
+        /// are all disabled reports nothing.
         /// </summary>
         public static void Touch(GameObject trigger, Collider other)
         {
             StartDue();
+            if (!trigger.components.OfType<Collider>().Any(c => c.enabled)) return;
             foreach (var c in trigger.components.ToList()) Send(c, "OnTriggerEnter", other);
         }
 

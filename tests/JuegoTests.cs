@@ -124,7 +124,10 @@ public class JuegoTests
         Assert.InRange(ConteoCristales.cantidadCristalesAzul, 1, 10);
         Assert.Equal(1, cristal.GetComponent<AudioSource>().timesPlayed);
         Assert.False(cristal.GetComponent<Light>().enabled);
-        Jugar("33");
+        var puntos = ConteoCristales.cantidadCristalesAzul;
+        Jugar("touch crystal");
+        Assert.Equal(puntos, ConteoCristales.cantidadCristalesAzul);
+        Jugar("32");
         Assert.Contains(cristal, Engine.objects);
         Jugar("1");
         Assert.DoesNotContain(cristal, Engine.objects);
@@ -172,7 +175,7 @@ public class JuegoTests
     [Fact]
     public void Municion_DaUnaBalaYSinTomarDuraDiezSegundos()
     {
-        Jugar("100", "touch ammo");
+        Jugar("100", "touch ammo", "touch ammo");
         Assert.Equal("Bullets: 6", Anfitrion.textoBalas.text);
         SinTomarDuraDiezSegundos("Municion(Clone)");
     }
@@ -180,7 +183,7 @@ public class JuegoTests
     [Fact]
     public void Vida_SumaDiezALaBarraYSinTomarDuraDiezSegundos()
     {
-        Jugar("hit 30", "100", "touch health");
+        Jugar("hit 30", "100", "touch health", "touch health");
         Assert.Equal(80, Vida.personajeVidaActual);
         Assert.Equal(80, UI.personajeSlider.value);
         SinTomarDuraDiezSegundos("Vida(Clone)");
