@@ -8,12 +8,12 @@ public class BalaPickUP : MonoBehaviour
 {
     private float timer;
     public float tiempoBala = 10f;
-    private AudioSource sonidoCristal;
+    private AudioSource sonidoPickUp;
 
     private Light luz;
     public void Start()
     {
-        sonidoCristal = GetComponent<AudioSource>();
+        sonidoPickUp = GetComponent<AudioSource>();
         luz = GetComponent<Light>();
     }
 
@@ -21,7 +21,7 @@ public class BalaPickUP : MonoBehaviour
         
         if(personajeCollider.CompareTag("Personaje")){
             PersonajeBalas.cantidadBalas++;
-            sonidoCristal.Play();
+            sonidoPickUp.Play();
             luz.enabled = false;
             GetComponent<Collider>().enabled = false;
             // The 0.7 s delay lets the pickup sound finish; the light goes off at once as

@@ -6,12 +6,12 @@ public class VidaPickUp : MonoBehaviour
     public float tiempoVidaEnJuego = 10f;
     private GameObject CanvasPadre;
     private PersonajeUI personajeUIScript;
-     private AudioSource sonidoCristal;
+     private AudioSource sonidoPickUp;
         private Light luz;
 
     public void Start()
     {
-        sonidoCristal = GetComponent<AudioSource>();
+        sonidoPickUp = GetComponent<AudioSource>();
         luz = GetComponent<Light>();
         // Needs one active object tagged "PersonajeUI" with a PersonajeUI component when the
         // pickup spawns; otherwise the lookup returns null and the next line throws.
@@ -37,7 +37,7 @@ public class VidaPickUp : MonoBehaviour
                 PersonajeVidaScript.personajeVidaActual = PersonajeVidaScript.personajeVidaActual + 10;
                 personajeUIScript.personajeSlider.value = PersonajeVidaScript.personajeVidaActual;
             }
-            sonidoCristal.Play();
+            sonidoPickUp.Play();
             luz.enabled = false;
             GetComponent<Collider>().enabled = false;
             // Delayed so the pickup sound plays out before removal.
