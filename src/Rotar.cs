@@ -7,7 +7,6 @@ public class Rotar : MonoBehaviour
     // Start is called before the first frame update
     private void Start()
     {
-        ;
     }
 
     // Update is called once per frame
