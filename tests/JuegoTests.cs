@@ -1,4 +1,4 @@
-// Las pruebas de cada trabajo de shared/JOBS.md, sobre la escena que arma el ejemplo y jugadas
+// Las pruebas de cada cosa que hace el juego, sobre la escena que arma el ejemplo y jugadas
 // como las juega el ejemplo: cuadros con teclas, toques y clicks.
 using System.Linq;
 using UnityEngine;
